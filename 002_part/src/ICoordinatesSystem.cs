@@ -1,0 +1,6 @@
+/// <summary>
+/// The coordinates system of the world.
+/// </summary>
+public interface ICoordinatesSystem
+{
+}
