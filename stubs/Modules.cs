@@ -1,13 +1,16 @@
 // Stand-ins for the modules other than POIModule, each of which would outgrow its one caller: they
-// set up on nothing, and Activate and Deactivate switch their GameObject.
+// set up on nothing but note that they were, and Activate and Deactivate switch their GameObject.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class StandInModule : MonoBehaviour, IModule
 {
+    public bool IsSetUp { get; private set; }
+
     public IEnumerator Setup(List<DataNode> pNode)
     {
+        IsSetUp = true;
         yield return null;
     }
 

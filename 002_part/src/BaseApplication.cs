@@ -253,9 +253,9 @@ public abstract class BaseApplication : MonoBehaviour
     protected IEnumerator SetupTouch(string pName)
     {
         GameObject lTouchGO = new GameObject(pName);
-        TouchManager lTouchMng = lTouchGO.AddComponent<TouchManager>();
-        lTouchMng.Setup(CameraMgr);
-        lTouchMng.Activate();
+        TouchMng = lTouchGO.AddComponent<TouchManager>();
+        TouchMng.Setup(CameraMgr);
+        TouchMng.Activate();
 
         yield return null;
     }
@@ -292,7 +292,7 @@ public abstract class BaseApplication : MonoBehaviour
         go.GetComponent<RectTransform>().localScale = Vector3.one * lScale;
 
         DownloadModule lModule = go.GetComponent<DownloadModule>();
-        lModule.Setup(null);
+        yield return StartCoroutine(lModule.Setup(null));
         // The download panel is registered but starts hidden, unlike the modules added through
         // DefaultSetup, which are activated.
         lModule.Deactivate();

@@ -11,6 +11,8 @@ public class StartTests
 
         Assert.Equal(14, lModules.Count);
         Assert.All(lModules, m => Assert.Equal(!(m is DownloadModule), ((Component)m).gameObject.activeSelf));
+        Assert.All(lModules.OfType<StandInModule>(), m => Assert.True(m.IsSetUp));
+        Assert.NotNull(StartedProgram.App.TouchMng);
 
         POIModule lPOI;
         Assert.True(BaseApplication.GetModule(out lPOI));
