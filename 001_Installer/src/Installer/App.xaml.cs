@@ -90,16 +90,15 @@ namespace Installer
         }
 
         public List<string> GetListFromUrl(string url) {
-            var strTask = client.GetStringAsync(url);
-            var stringResult = strTask.Result;
+            var stringResult = client.GetStringAsync(url).Result;
 
             var lstProject = Regex.Matches(stringResult, regex, RegexOptions.Singleline);
-            var finalProject = lPName(lstProject.Cast<System.Text.RegularExpressions.Match>());
+            var finalProject = GetLinkNames(lstProject.Cast<Match>());
 
             foreach (string oWord in toRemove) finalProject.Remove(oWord);
             return finalProject;
         }
 
-        private List<string> lPName(IEnumerable<System.Text.RegularExpressions.Match> projectName) => projectName.Select(r => r.Groups[1].Value).ToList();
+        private List<string> GetLinkNames(IEnumerable<Match> matches) => matches.Select(r => r.Groups[1].Value).ToList();
     }
 }
