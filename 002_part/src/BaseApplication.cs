@@ -63,13 +63,12 @@ public abstract class BaseApplication : MonoBehaviour
     protected abstract IEnumerator StartApp();
 
     /// <summary>
-    /// lunch the setup of the application.
+    /// launch the setup of the application.
     /// </summary>
     /// <returns></returns>
     protected IEnumerator DefaultSetup<T>(string GameObjectName) where T : MonoBehaviour, IModule
     {
-        Transform tf = new GameObject(GameObjectName).transform;
-        T module = tf.gameObject.AddComponent<T>();
+        T module = new GameObject(GameObjectName).AddComponent<T>();
         yield return StartCoroutine(module.Setup(DataManager.GetInstance().GetAllNode()));
 
         mAllModules.Add(module);
